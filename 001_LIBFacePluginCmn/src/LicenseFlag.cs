@@ -398,6 +398,11 @@ namespace LIBFacePluginCmn
                     System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                         MILESTONE_DATA_BASEPATH, TRIAL_FILENAME);
 
+                if (!Directory.Exists(Path.GetDirectoryName(filePath)))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+                }
+
                 // 削除
                 if (File.Exists(filePath)) File.Delete(filePath);
 
