@@ -38,6 +38,7 @@ namespace FaceMatchingPlugin.Tests
             string withKey = CryptgraphyAES256.Encrypt("camera 2", key);
             Assert.Equal("camera 2", CryptgraphyAES256.Decrypt(withKey, key));
             Assert.NotEqual("camera 2", CryptgraphyAES256.Decrypt(withKey));
+            Assert.Null(CryptgraphyAES256.Encrypt("camera 3", new byte[5]));
 
             Assert.Equal("not base64!", CryptgraphyAES256.Decrypt("not base64!"));
             string ivOnly = Convert.ToBase64String(new byte[16]);

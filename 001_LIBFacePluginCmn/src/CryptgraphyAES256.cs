@@ -57,7 +57,7 @@ namespace LIBFacePluginCmn
             }
             catch
             {
-                return src;
+                return null;
             }
         }
 

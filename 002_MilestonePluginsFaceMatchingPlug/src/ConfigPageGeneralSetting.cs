@@ -120,6 +120,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
                 if (ent.Id == (int)selectedDateFormatID)
                 {
                     this.DateFormatSelectedItem = ent;
+                    this.DateFormatComboBox.SelectedItem = ent;
                     break;
                 }
             }
