@@ -14,7 +14,7 @@ namespace FaceMatchingPlugin.Tests
     {
         static readonly string[] CheckBoxes = { "SimilarityCheckBox", "LatestAlarmCheckBox", "ReportDisplayCheckBox",
             "AlarmDeletionCheckBox", "FaceFrameOnTheAlarmFaceImageCheckBox", "CertificateValidationCheckBox" };
-        static readonly string[] ComboBoxes = { "InitialScreenComboBox1", "DateFormatComboBox", "TimeFormatComboBox" };
+        static readonly string[] ComboBoxes = { "InitialScreenComboBox", "DateFormatComboBox", "TimeFormatComboBox" };
 
         // As the host does: the item node's item manager makes the page, which goes in a window.
         static ItemManager Open(out ConfigPageGeneralSetting page)
@@ -84,7 +84,7 @@ namespace FaceMatchingPlugin.Tests
                 var box = (CheckBox)page.Controls.Find(name, true)[0];
                 box.Checked = !box.Checked;
             }
-            ((ComboBox)page.Controls.Find("InitialScreenComboBox1", true)[0]).SelectedIndex = 1;
+            ((ComboBox)page.Controls.Find("InitialScreenComboBox", true)[0]).SelectedIndex = 1;
             ((ComboBox)page.Controls.Find("DateFormatComboBox", true)[0]).SelectedIndex = 2;
             ((ComboBox)page.Controls.Find("TimeFormatComboBox", true)[0]).SelectedIndex = 0;
 

@@ -32,20 +32,20 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             this.LatestAlarmCheckBox = new System.Windows.Forms.CheckBox();
             this.ReportDisplayCheckBox = new System.Windows.Forms.CheckBox();
             this.AlarmDeletionCheckBox = new System.Windows.Forms.CheckBox();
-            this.SimilarityLabel1 = new System.Windows.Forms.Label();
+            this.SimilarityLabel = new System.Windows.Forms.Label();
             this.LatestAlarmLabel = new System.Windows.Forms.Label();
-            this.ReportLabel3 = new System.Windows.Forms.Label();
-            this.AlarmDeLabel4 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.InitScreenLabel5 = new System.Windows.Forms.Label();
-            this.InitialScreenComboBox1 = new System.Windows.Forms.ComboBox();
+            this.ReportLabel = new System.Windows.Forms.Label();
+            this.AlarmDeletionLabel = new System.Windows.Forms.Label();
+            this.ApplyButton = new System.Windows.Forms.Button();
+            this.InitialScreenLabel = new System.Windows.Forms.Label();
+            this.InitialScreenComboBox = new System.Windows.Forms.ComboBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.FaceFrameOnTheAlarmFaceImageLabel = new System.Windows.Forms.Label();
             this.GeneralSettingLabel = new System.Windows.Forms.Label();
             this.FaceFrameOnTheAlarmFaceImageCheckBox = new System.Windows.Forms.CheckBox();
             this.TimeFormatComboBox = new System.Windows.Forms.ComboBox();
             this.DateFormatComboBox = new System.Windows.Forms.ComboBox();
-            this.DataFormatLabel = new System.Windows.Forms.Label();
+            this.DateFormatLabel = new System.Windows.Forms.Label();
             this.CertificateValidationLabel = new System.Windows.Forms.Label();
             this.CertificateValidationCheckBox = new System.Windows.Forms.CheckBox();
             this.panel1.SuspendLayout();
@@ -91,14 +91,14 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             this.AlarmDeletionCheckBox.Text = "checkBox4";
             this.AlarmDeletionCheckBox.UseVisualStyleBackColor = true;
             // 
-            // SimilarityLabel1
+            // SimilarityLabel
             // 
-            this.SimilarityLabel1.AutoSize = true;
-            this.SimilarityLabel1.Location = new System.Drawing.Point(20, 46);
-            this.SimilarityLabel1.Name = "SimilarityLabel1";
-            this.SimilarityLabel1.Size = new System.Drawing.Size(53, 12);
-            this.SimilarityLabel1.TabIndex = 0;
-            this.SimilarityLabel1.Text = "Similarity";
+            this.SimilarityLabel.AutoSize = true;
+            this.SimilarityLabel.Location = new System.Drawing.Point(20, 46);
+            this.SimilarityLabel.Name = "SimilarityLabel";
+            this.SimilarityLabel.Size = new System.Drawing.Size(53, 12);
+            this.SimilarityLabel.TabIndex = 0;
+            this.SimilarityLabel.Text = "Similarity";
             // 
             // LatestAlarmLabel
             // 
@@ -109,50 +109,50 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             this.LatestAlarmLabel.TabIndex = 0;
             this.LatestAlarmLabel.Text = "Getting the latest alarm when starting";
             // 
-            // ReportLabel3
+            // ReportLabel
             // 
-            this.ReportLabel3.AutoSize = true;
-            this.ReportLabel3.Location = new System.Drawing.Point(20, 80);
-            this.ReportLabel3.Name = "ReportLabel3";
-            this.ReportLabel3.Size = new System.Drawing.Size(35, 12);
-            this.ReportLabel3.TabIndex = 0;
-            this.ReportLabel3.Text = "report";
+            this.ReportLabel.AutoSize = true;
+            this.ReportLabel.Location = new System.Drawing.Point(20, 80);
+            this.ReportLabel.Name = "ReportLabel";
+            this.ReportLabel.Size = new System.Drawing.Size(35, 12);
+            this.ReportLabel.TabIndex = 0;
+            this.ReportLabel.Text = "report";
             // 
-            // AlarmDeLabel4
+            // AlarmDeletionLabel
             // 
-            this.AlarmDeLabel4.AutoSize = true;
-            this.AlarmDeLabel4.Location = new System.Drawing.Point(257, 80);
-            this.AlarmDeLabel4.Name = "AlarmDeLabel4";
-            this.AlarmDeLabel4.Size = new System.Drawing.Size(160, 12);
-            this.AlarmDeLabel4.TabIndex = 0;
-            this.AlarmDeLabel4.Text = "Confirmation of alarm deletion";
+            this.AlarmDeletionLabel.AutoSize = true;
+            this.AlarmDeletionLabel.Location = new System.Drawing.Point(257, 80);
+            this.AlarmDeletionLabel.Name = "AlarmDeletionLabel";
+            this.AlarmDeletionLabel.Size = new System.Drawing.Size(160, 12);
+            this.AlarmDeletionLabel.TabIndex = 0;
+            this.AlarmDeletionLabel.Text = "Confirmation of alarm deletion";
             // 
-            // button1
+            // ApplyButton
             // 
-            this.button1.Location = new System.Drawing.Point(454, 241);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 16;
-            this.button1.Text = "Apply";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.exportButton_Click);
+            this.ApplyButton.Location = new System.Drawing.Point(454, 241);
+            this.ApplyButton.Name = "ApplyButton";
+            this.ApplyButton.Size = new System.Drawing.Size(75, 23);
+            this.ApplyButton.TabIndex = 16;
+            this.ApplyButton.Text = "Apply";
+            this.ApplyButton.UseVisualStyleBackColor = true;
+            this.ApplyButton.Click += new System.EventHandler(this.ApplyButton_Click);
             // 
-            // InitScreenLabel5
+            // InitialScreenLabel
             // 
-            this.InitScreenLabel5.AutoSize = true;
-            this.InitScreenLabel5.Location = new System.Drawing.Point(20, 153);
-            this.InitScreenLabel5.Name = "InitScreenLabel5";
-            this.InitScreenLabel5.Size = new System.Drawing.Size(72, 12);
-            this.InitScreenLabel5.TabIndex = 0;
-            this.InitScreenLabel5.Text = "Initial Screen";
+            this.InitialScreenLabel.AutoSize = true;
+            this.InitialScreenLabel.Location = new System.Drawing.Point(20, 153);
+            this.InitialScreenLabel.Name = "InitialScreenLabel";
+            this.InitialScreenLabel.Size = new System.Drawing.Size(72, 12);
+            this.InitialScreenLabel.TabIndex = 0;
+            this.InitialScreenLabel.Text = "Initial Screen";
             // 
-            // InitialScreenComboBox1
+            // InitialScreenComboBox
             // 
-            this.InitialScreenComboBox1.FormattingEnabled = true;
-            this.InitialScreenComboBox1.Location = new System.Drawing.Point(22, 168);
-            this.InitialScreenComboBox1.Name = "InitialScreenComboBox1";
-            this.InitialScreenComboBox1.Size = new System.Drawing.Size(220, 20);
-            this.InitialScreenComboBox1.TabIndex = 12;
+            this.InitialScreenComboBox.FormattingEnabled = true;
+            this.InitialScreenComboBox.Location = new System.Drawing.Point(22, 168);
+            this.InitialScreenComboBox.Name = "InitialScreenComboBox";
+            this.InitialScreenComboBox.Size = new System.Drawing.Size(220, 20);
+            this.InitialScreenComboBox.TabIndex = 12;
             // 
             // panel1
             // 
@@ -163,13 +163,13 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             this.panel1.Controls.Add(this.FaceFrameOnTheAlarmFaceImageCheckBox);
             this.panel1.Controls.Add(this.TimeFormatComboBox);
             this.panel1.Controls.Add(this.DateFormatComboBox);
-            this.panel1.Controls.Add(this.DataFormatLabel);
-            this.panel1.Controls.Add(this.InitialScreenComboBox1);
-            this.panel1.Controls.Add(this.InitScreenLabel5);
-            this.panel1.Controls.Add(this.AlarmDeLabel4);
-            this.panel1.Controls.Add(this.ReportLabel3);
+            this.panel1.Controls.Add(this.DateFormatLabel);
+            this.panel1.Controls.Add(this.InitialScreenComboBox);
+            this.panel1.Controls.Add(this.InitialScreenLabel);
+            this.panel1.Controls.Add(this.AlarmDeletionLabel);
+            this.panel1.Controls.Add(this.ReportLabel);
             this.panel1.Controls.Add(this.LatestAlarmLabel);
-            this.panel1.Controls.Add(this.SimilarityLabel1);
+            this.panel1.Controls.Add(this.SimilarityLabel);
             this.panel1.Controls.Add(this.AlarmDeletionCheckBox);
             this.panel1.Controls.Add(this.ReportDisplayCheckBox);
             this.panel1.Controls.Add(this.LatestAlarmCheckBox);
@@ -224,14 +224,14 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             this.DateFormatComboBox.Size = new System.Drawing.Size(99, 20);
             this.DateFormatComboBox.TabIndex = 14;
             // 
-            // DataFormatLabel
+            // DateFormatLabel
             // 
-            this.DataFormatLabel.AutoSize = true;
-            this.DataFormatLabel.Location = new System.Drawing.Point(257, 153);
-            this.DataFormatLabel.Name = "DataFormatLabel";
-            this.DataFormatLabel.Size = new System.Drawing.Size(64, 12);
-            this.DataFormatLabel.TabIndex = 0;
-            this.DataFormatLabel.Text = "date format";
+            this.DateFormatLabel.AutoSize = true;
+            this.DateFormatLabel.Location = new System.Drawing.Point(257, 153);
+            this.DateFormatLabel.Name = "DateFormatLabel";
+            this.DateFormatLabel.Size = new System.Drawing.Size(64, 12);
+            this.DateFormatLabel.TabIndex = 0;
+            this.DateFormatLabel.Text = "date format";
             // 
             // CertificateValidationLabel
             // 
@@ -257,7 +257,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panel1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.ApplyButton);
             this.Name = "ConfigPageGeneralSetting";
             this.Size = new System.Drawing.Size(597, 476);
             this.panel1.ResumeLayout(false);
@@ -273,15 +273,15 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
         private System.Windows.Forms.CheckBox LatestAlarmCheckBox;
         private System.Windows.Forms.CheckBox ReportDisplayCheckBox;
         private System.Windows.Forms.CheckBox AlarmDeletionCheckBox;
-        private System.Windows.Forms.Label SimilarityLabel1;
+        private System.Windows.Forms.Label SimilarityLabel;
         private System.Windows.Forms.Label LatestAlarmLabel;
-        private System.Windows.Forms.Label ReportLabel3;
-        private System.Windows.Forms.Label AlarmDeLabel4;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Label InitScreenLabel5;
-        private System.Windows.Forms.ComboBox InitialScreenComboBox1;
+        private System.Windows.Forms.Label ReportLabel;
+        private System.Windows.Forms.Label AlarmDeletionLabel;
+        private System.Windows.Forms.Button ApplyButton;
+        private System.Windows.Forms.Label InitialScreenLabel;
+        private System.Windows.Forms.ComboBox InitialScreenComboBox;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Label DataFormatLabel;
+        private System.Windows.Forms.Label DateFormatLabel;
         private System.Windows.Forms.ComboBox TimeFormatComboBox;
         private System.Windows.Forms.ComboBox DateFormatComboBox;
         private System.Windows.Forms.Label GeneralSettingLabel;

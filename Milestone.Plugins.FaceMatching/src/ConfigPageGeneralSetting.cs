@@ -60,11 +60,11 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
         public ConfigPageGeneralSetting()
         {
             InitializeComponent();
-            SimilarityLabel1.Text = Resources.GeneralSettingSimilarity;
+            SimilarityLabel.Text = Resources.GeneralSettingSimilarity;
             LatestAlarmLabel.Text = Resources.GeneralSettingLatestAlaram;
-            ReportLabel3.Text = Resources.GeneralSettingStatisticalReport;
-            AlarmDeLabel4.Text = Resources.GeneralSettingComfirmAlarmDel;
-            InitScreenLabel5.Text = Resources.GeneralSettingInitialScreen;
+            ReportLabel.Text = Resources.GeneralSettingStatisticalReport;
+            AlarmDeletionLabel.Text = Resources.GeneralSettingComfirmAlarmDel;
+            InitialScreenLabel.Text = Resources.GeneralSettingInitialScreen;
             FaceFrameOnTheAlarmFaceImageLabel.Text = Resources.FaceFrameOnTheAlarmFaceImage;
             CertificateValidationLabel.Text = Resources.GeneralSettingCertValidation;
 
@@ -85,11 +85,11 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabStatisticalReport, 4));
             InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabPeopleSearch, 3));
 
-            InitialScreenComboBox1.DataSource = InitialScreenItems;
+            InitialScreenComboBox.DataSource = InitialScreenItems;
             // "Name" and "Id" must match the property names of SimpleItemViewModel exactly, or the
             // binding cannot find them.
-            InitialScreenComboBox1.DisplayMember = "Name";
-            InitialScreenComboBox1.ValueMember = "Id";
+            InitialScreenComboBox.DisplayMember = "Name";
+            InitialScreenComboBox.ValueMember = "Id";
 
             // select an item
             SelectableInitialScrrens InitialScreenID = SelectableInitialScrrens.Alarm;
@@ -141,7 +141,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
                 }
             }
 
-            button1.Text = Resources.EditApply;
+            ApplyButton.Text = Resources.EditApply;
         }
 
         internal void ClearUserControl()
@@ -193,7 +193,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
                         this.InitialScreenSelectedItem = ent;
                         // The combo box is set as well, because Save reads the selection back from
                         // it rather than from the property.
-                        this.InitialScreenComboBox1.SelectedItem = ent;
+                        this.InitialScreenComboBox.SelectedItem = ent;
                         break;
                     }
                 }
@@ -353,7 +353,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
                 }
             }
         }
-        private void exportButton_Click(object sender, EventArgs e)
+        private void ApplyButton_Click(object sender, EventArgs e)
         {
             // Save raises the change event first, so the host is notified before ShowDialog blocks
             // on the confirmation.
@@ -379,7 +379,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             CertificateValidation = (CertificateValidationCheckBox.Checked) ? "1" : "0";
 
             // Initial Screen
-            var selectItem = (SimpleItemViewModel)this.InitialScreenComboBox1.SelectedItem;
+            var selectItem = (SimpleItemViewModel)this.InitialScreenComboBox.SelectedItem;
             this.InitialScreenSelectedItem = selectItem;
 
             // DateFormat
