@@ -239,28 +239,28 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             set { similarity = value; }
         }
 
-        private string LatestAlarm;
+        private string _LatestAlarm;
 
-        public string LatestAlarm1
+        public string LatestAlarm
         {
-            get { return LatestAlarm; }
-            set { LatestAlarm = value; }
+            get { return _LatestAlarm; }
+            set { _LatestAlarm = value; }
         }
 
-        private string ReportDisplay;
+        private string _ReportDisplay;
 
-        public string ReportDisplay1
+        public string ReportDisplay
         {
-            get { return ReportDisplay; }
-            set { ReportDisplay = value; }
+            get { return _ReportDisplay; }
+            set { _ReportDisplay = value; }
         }
 
-        private string AlarmDeletion;
+        private string _AlarmDeletion;
 
-        public string AlarmDeletion1
+        public string AlarmDeletion
         {
-            get { return AlarmDeletion; }
-            set { AlarmDeletion = value; }
+            get { return _AlarmDeletion; }
+            set { _AlarmDeletion = value; }
         }
 
         private string _DispFaceFrame;
@@ -372,9 +372,9 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
         void Save()
         {
             Similarity = (SimilarityCheckBox.Checked) ? "1" : "0";
-            LatestAlarm1 = (LatestAlarmCheckBox.Checked) ? "1" : "0";
-            ReportDisplay1 = (ReportDisplayCheckBox.Checked) ? "1" : "0";
-            AlarmDeletion1 = (AlarmDeletionCheckBox.Checked) ? "1" : "0";
+            LatestAlarm = (LatestAlarmCheckBox.Checked) ? "1" : "0";
+            ReportDisplay = (ReportDisplayCheckBox.Checked) ? "1" : "0";
+            AlarmDeletion = (AlarmDeletionCheckBox.Checked) ? "1" : "0";
             DispFaceFrame = (FaceFrameOnTheAlarmFaceImageCheckBox.Checked) ? "1" : "0";
             CertificateValidation = (CertificateValidationCheckBox.Checked) ? "1" : "0";
 

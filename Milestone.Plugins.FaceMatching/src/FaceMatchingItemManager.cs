@@ -37,9 +37,9 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
         private void OnConfigurationChangedByUser(object sender, EventArgs e)
         {
             _item.Properties["Similarity"] = _page.Similarity;
-            _item.Properties["GetLatestAlarm"] = _page.LatestAlarm1;
-            _item.Properties["StatisticalReport"] = _page.ReportDisplay1;
-            _item.Properties["ComfirmAlarmDel"] = _page.AlarmDeletion1;
+            _item.Properties["GetLatestAlarm"] = _page.LatestAlarm;
+            _item.Properties["StatisticalReport"] = _page.ReportDisplay;
+            _item.Properties["ComfirmAlarmDel"] = _page.AlarmDeletion;
             _item.Properties["DispFaceFrame"] = _page.DispFaceFrame;
             _item.Properties["CertificateValidation"] = _page.CertificateValidation;
             _item.Properties["InitialScreen"] = _page.InitialScreenSelectedItem.Id.ToString();
