@@ -77,13 +77,12 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             CertificateValidationCheckBox.Text = Resources.ON;
 
             // Initialize ComboBox - Initial Screen
-            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabAlarm, 0));
-            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabAlarmSearch, 1));
-            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabFaceSearch, 2));
-            // These literal ids must equal the enum values: StatisticalReport is 4 and
-            // PeopleSearch is 3, listed here in display order rather than id order.
-            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabStatisticalReport, 4));
-            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabPeopleSearch, 3));
+            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabAlarm, (int)SelectableInitialScrrens.Alarm));
+            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabAlarmSearch, (int)SelectableInitialScrrens.AlarmSearch));
+            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabFaceSearch, (int)SelectableInitialScrrens.FaceSearch));
+            // Listed in display order rather than id order.
+            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabStatisticalReport, (int)SelectableInitialScrrens.StatisticalReport));
+            InitialScreenItems.Add(new SimpleItemViewModel(Resources.TabPeopleSearch, (int)SelectableInitialScrrens.PeopleSearch));
 
             InitialScreenComboBox.DataSource = InitialScreenItems;
             // "Name" and "Id" must match the property names of SimpleItemViewModel exactly, or the
