@@ -180,11 +180,10 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             }
             if (item.Contains("InitialScreen"))
             {
-                SelectableInitialScrrens InitialScreenID = SelectableInitialScrrens.Alarm;
                 // int.Parse throws on an empty, non-numeric or out-of-range value. Casting to the
                 // enum does not validate, so a number with no matching item leaves the current
                 // selection untouched.
-                InitialScreenID = (SelectableInitialScrrens)int.Parse(item.Properties["InitialScreen"]);
+                SelectableInitialScrrens InitialScreenID = (SelectableInitialScrrens)int.Parse(item.Properties["InitialScreen"]);
                 foreach (var ent in InitialScreenItems)
                 {
                     if (ent.Id == (int)InitialScreenID)
@@ -199,8 +198,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             }
             if (item.Contains("DateFormat"))
             {
-                DateFormat selectedDateFormatID = DateFormat.DD_MM_YYYY;
-                selectedDateFormatID = (DateFormat)int.Parse(item.Properties["DateFormat"]);
+                DateFormat selectedDateFormatID = (DateFormat)int.Parse(item.Properties["DateFormat"]);
                 foreach (var ent in DateFormatItems) // DateFormat required selection
                 {
                     if (ent.Id == (int)selectedDateFormatID)
@@ -213,8 +211,7 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             }
             if (item.Contains("TimeFormat"))
             {
-                TimeFormat selectedTimeFormatID = TimeFormat.HH_mm_ss;
-                selectedTimeFormatID = (TimeFormat)int.Parse(item.Properties["TimeFormat"]);
+                TimeFormat selectedTimeFormatID = (TimeFormat)int.Parse(item.Properties["TimeFormat"]);
                 foreach (var ent in TimeFormatItems)
                 {
                     if (ent.Id == (int)selectedTimeFormatID)
@@ -357,11 +354,11 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             // Save raises the change event first, so the host is notified before ShowDialog blocks
             // on the confirmation.
             Save();
-            UCDialog uC01OKDialog = new UCDialog();
-            uC01OKDialog.AddMessage(ASM970.control.GUI.FMPanel.FaceMatching.Properties.Resources.STR_SRV_PARAM_SAVED, false);
-            uC01OKDialog.SetBtnName(ASM970.control.GUI.FMPanel.FaceMatching.Properties.Resources.STR_01_045);
-            uC01OKDialog.ExcIconVisibility(Visibility.Visible);
-            uC01OKDialog.ShowDialog();
+            UCDialog okDialog = new UCDialog();
+            okDialog.AddMessage(ASM970.control.GUI.FMPanel.FaceMatching.Properties.Resources.STR_SRV_PARAM_SAVED, false);
+            okDialog.SetBtnName(ASM970.control.GUI.FMPanel.FaceMatching.Properties.Resources.STR_01_045);
+            okDialog.ExcIconVisibility(Visibility.Visible);
+            okDialog.ShowDialog();
         }
 
         /// <summary>
@@ -378,16 +375,13 @@ namespace Milestone.Plugins.FaceMatching.PluginBase.Admin
             CertificateValidation = (CertificateValidationCheckBox.Checked) ? "1" : "0";
 
             // Initial Screen
-            var selectItem = (SimpleItemViewModel)this.InitialScreenComboBox.SelectedItem;
-            this.InitialScreenSelectedItem = selectItem;
+            this.InitialScreenSelectedItem = (SimpleItemViewModel)this.InitialScreenComboBox.SelectedItem;
 
             // DateFormat
-            var selectItemDateFormat = (SimpleItemViewModel)this.DateFormatComboBox.SelectedItem;
-            this.DateFormatSelectedItem = selectItemDateFormat;
+            this.DateFormatSelectedItem = (SimpleItemViewModel)this.DateFormatComboBox.SelectedItem;
 
             // TimeFormat
-            var selectItemTimeFormat = (SimpleItemViewModel)this.TimeFormatComboBox.SelectedItem;
-            this.TimeFormatSelectedItem = selectItemTimeFormat;
+            this.TimeFormatSelectedItem = (SimpleItemViewModel)this.TimeFormatComboBox.SelectedItem;
 
             // Null sender and arguments are acceptable because OnUserChange ignores both and sends
             // this as the sender.
