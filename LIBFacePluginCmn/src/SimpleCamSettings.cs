@@ -30,15 +30,15 @@ namespace LIBFacePluginCmn
 
                 // 存在するが読みこめない場合はエラー
                 regCamSettingsVal = "ERROR";
-                byte[] def = File.ReadAllBytes(filePath);
-                if (def.Length <= CAMSETTINGS_FILE_DUMMYLEN) return regCamSettingsVal;
+                byte[] fileBytes = File.ReadAllBytes(filePath);
+                if (fileBytes.Length <= CAMSETTINGS_FILE_DUMMYLEN) return regCamSettingsVal;
 
                 // 先頭部のゴミデータを除外する
-                byte[] wkCamSettings = new byte[def.Length - CAMSETTINGS_FILE_DUMMYLEN];
+                byte[] wkCamSettings = new byte[fileBytes.Length - CAMSETTINGS_FILE_DUMMYLEN];
                 int wix = 0;
-                for (int i = CAMSETTINGS_FILE_DUMMYLEN; i < def.Length; i++)
+                for (int i = CAMSETTINGS_FILE_DUMMYLEN; i < fileBytes.Length; i++)
                 {
-                    wkCamSettings[wix++] = def[i];
+                    wkCamSettings[wix++] = fileBytes[i];
                 }
 
                 string decrypted = CryptgraphyAES256.Decrypt(Encoding.UTF8.GetString(wkCamSettings), _keyFile);  // 暗号を解除し、値をチェックする
@@ -66,12 +66,12 @@ namespace LIBFacePluginCmn
 
                 // BCCチェック
                 string wkstr1 = strVal.Substring(0, 2);
-                int verNo = Convert.ToInt32(wkstr1, 16);
+                int storedBcc = Convert.ToInt32(wkstr1, 16);
 
                 string wkstr2 = strVal.Substring(2);
-                int demoVal = GetBccValue(wkstr2);
+                int computedBcc = GetBccValue(wkstr2);
 
-                if (verNo != demoVal)
+                if (storedBcc != computedBcc)
                 {
                     return false;
                 }
@@ -89,15 +89,15 @@ namespace LIBFacePluginCmn
         // 固有
         private static int GetBccValue(string mes)
         {
-            byte[] bytesunicode = Encoding.ASCII.GetBytes(mes);
+            byte[] asciiBytes = Encoding.ASCII.GetBytes(mes);
 
-            int demoValue = 0;
-            foreach (var v in bytesunicode)
+            int bcc = 0;
+            foreach (var v in asciiBytes)
             {
-                demoValue ^= v;
+                bcc ^= v;
             }
-            demoValue &= 0xff;
-            return demoValue;
+            bcc &= 0xff;
+            return bcc;
         }
 
         // 設定値を書き込む
@@ -105,9 +105,9 @@ namespace LIBFacePluginCmn
         {
             try
             {
-                int verNo = GetBccValue(settingsStr);
+                int bcc = GetBccValue(settingsStr);
                 // 元となる値
-                string encStr = CryptgraphyAES256.Encrypt(verNo.ToString("X2") + settingsStr, _keyFile);
+                string encStr = CryptgraphyAES256.Encrypt(bcc.ToString("X2") + settingsStr, _keyFile);
                 // ファイル名フルパス
                 string filePath =
                     Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), MILESTONE_DATA_BASEPATH, CAMSETTINGS_FILENAME);
@@ -138,8 +138,8 @@ namespace LIBFacePluginCmn
                     // 予め指定された長さまではダミーデータを作成する
                     for (int i = 0; i < CAMSETTINGS_FILE_DUMMYLEN; i++)
                     {
-                        byte wkCamSettings = (byte)rnd.Next(0, 255);
-                        msDef.WriteByte(wkCamSettings);
+                        byte dummyByte = (byte)rnd.Next(0, 255);
+                        msDef.WriteByte(dummyByte);
                     }
 
                     // カメラ設定を出力する
